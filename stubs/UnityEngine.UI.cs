@@ -1,0 +1,40 @@
+// Stand-in for Unity's UI components (UnityEngine.UI): plain holders of what a screen shows, only
+// the members that the scripts call. Nothing is drawn.
+namespace UnityEngine.UI
+{
+    public class Text : Component
+    {
+        public string text = "";
+    }
+
+    public class InputField : Component
+    {
+        public string text = "";
+        public bool interactable = true;
+    }
+
+    public class Image : Component
+    {
+        public Color color = Color.white;
+        public Sprite sprite;
+    }
+
+    public class Button : Component
+    {
+        public bool interactable = true;
+    }
+
+    public class Toggle : Component
+    {
+        public bool interactable = true;
+    }
+
+    public class Dropdown : Component
+    {
+        public Text captionText = new GameObject("captionText").AddComponent<Text>();
+    }
+
+    public struct ColorBlock
+    {
+    }
+}
