@@ -31,6 +31,7 @@ public class Bonos : MonoBehaviour
     void Start()
     {
         Hoy = DateTime.Now.Date;      
+        Leer_datos(PlayerPrefs.GetString("ID_Firebase"), 1);
     }
 
     // Update is called once per frame

@@ -219,7 +219,7 @@ public class Estudiantes : MonoBehaviour
            
             Verificando_Aulas = true;
             Contar_Aulas();
-            for (int i = 0; i < ID_Indirectos.Count - 1; i++)
+            for (int i = 0; i < ID_Indirectos.Count; i++)
             {
                 if (ID_Indirectos[i] != "null")
                     Leer_Perfil(ID_Indirectos[i], "Rango", 0, 3);
@@ -525,7 +525,7 @@ public class Estudiantes : MonoBehaviour
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Decano").Value.ToString());
                         break;
                     case 5:
-                        Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerector").Value.ToString());
+                        Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerrector").Value.ToString());
                         break;
                     case 6:
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Rector").Value.ToString());
@@ -547,7 +547,7 @@ public class Estudiantes : MonoBehaviour
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Decano").Value.ToString());
                         break;
                     case 5:
-                        Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerector").Value.ToString());
+                        Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerrector").Value.ToString());
                         break;
                     case 6:
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Rector").Value.ToString());
@@ -627,7 +627,7 @@ public class Estudiantes : MonoBehaviour
                                     case "Decano":
                                         Alumnos[Activar].color = new Color(0, 0, 1);
                                         break;
-                                    case "Vicerector":
+                                    case "Vicerrector":
                                         Alumnos[Activar].color = new Color(1, 0, .6f);
                                         break;
                                     case "Rector":
@@ -687,7 +687,7 @@ public class Estudiantes : MonoBehaviour
                                     case "Decano":
                                         Fondo_Avatar.color = new Color(0, 0, 1);
                                         break;
-                                    case "Vicerector":
+                                    case "Vicerrector":
                                         Fondo_Avatar.color = new Color(1, 0, .6f);
                                         break;
                                     case "Rector":
@@ -789,7 +789,7 @@ public class Estudiantes : MonoBehaviour
                     case "Decano":
                         Parcial_Decano = Parcial_Decano + 1;
                         break;
-                    case "Vicerector":
+                    case "Vicerrector":
                         Debug.Log(Cont_Vicerector.text);
                         Parcial_Vicerrector = Parcial_Vicerrector + 1;
                         break;

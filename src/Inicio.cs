@@ -171,6 +171,7 @@ public class Inicio : MonoBehaviour
                 break;
 
             case "Olvide":
+                Menu_Olvide.SetActive(true);
                 break;
 
             case "Si":
