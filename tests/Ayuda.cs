@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Firebase.Auth;
 using Firebase.Database;
 using Xunit;
@@ -15,8 +16,10 @@ static class Ayuda
         return prefijo + Guid.NewGuid().ToString("N").Substring(0, 8);
     }
 
+    // A fresh start of the app (no PlayerPrefs), then the lines as typed into the start.
     public static Anfitrion Jugar(string guion, params string[] lineas)
     {
+        UnityEngine.PlayerPrefs.DeleteAll();
         Anfitrion anfitrion = new Anfitrion();
         anfitrion.Abrir(guion);
         foreach (string linea in lineas)
@@ -44,5 +47,24 @@ static class Ayuda
     public static string Cuenta(string correo, string clave)
     {
         return FirebaseAuth.DefaultInstance.CreateUserWithEmailAndPasswordAsync(correo, clave).Result.UserId;
+    }
+
+    // A profile as Inscripcion writes it (child "0" of a new id), with the fields that the jobs read.
+    public static string Perfil(string nombre, string padre, string abuelo, string rango = "Estudiante", bool genera = true, int nivel = 0)
+    {
+        string id = Unico(nombre);
+        Escribir(id, new List<object>
+        {
+            new Dictionary<string, object>
+            {
+                ["ID_Perfil"] = nombre, ["ID_Referido"] = "fundador", ["ID_Padre"] = padre, ["ID_Abuelo"] = abuelo,
+                ["Rango"] = rango, ["Genera"] = genera, ["Genera_Ya"] = false, ["Nivel_Estudio"] = nivel,
+                ["Nivel_Carga"] = 50, ["ID_Avatar"] = 2, ["Ultima_Conexion"] = new DateTime(2026, 3, 5).ToString(),
+                ["Creditos"] = 7, ["Fundador"] = false, ["Hay_Mensaje"] = false,
+                ["Financiera"] = 0, ["Inteligencia"] = 0, ["Nutricion"] = 0, ["Urbanidad"] = 0,
+                ["Bono_Profesor"] = 0, ["Bono_Decano"] = 0, ["Bono_Vicerrector"] = 0, ["Bono_Rector"] = 0
+            }
+        });
+        return id;
     }
 }
