@@ -43,7 +43,12 @@ namespace Firebase.Database
 
         internal object Leer(string[] ruta)
         {
-            object nodo = Raiz;
+            return Bajar(Raiz, ruta);
+        }
+
+        // The node that the path leads to from the given one, or null where nothing is stored.
+        internal static object Bajar(object nodo, string[] ruta)
+        {
             foreach (string clave in ruta)
             {
                 if (!(nodo is Dictionary<string, object> hijos) || !hijos.TryGetValue(clave, out nodo))
@@ -276,14 +281,8 @@ namespace Firebase.Database
 
         public DataSnapshot Child(string path)
         {
-            object nodo = Nodo;
-            string clave = Clave;
-            foreach (string parte in FirebaseDatabase.Partir(path))
-            {
-                clave = parte;
-                nodo = nodo is Dictionary<string, object> hijos && hijos.TryGetValue(parte, out object hijo) ? hijo : null;
-            }
-            return new DataSnapshot(clave, nodo);
+            string[] ruta = FirebaseDatabase.Partir(path);
+            return new DataSnapshot(ruta.LastOrDefault() ?? Clave, FirebaseDatabase.Bajar(Nodo, ruta));
         }
 
         public override string ToString()

@@ -18,13 +18,17 @@ public class Cursos_Pruebas
         return anfitrion;
     }
 
-    // Answers the question on screen, right or wrong, and waits until the next one is on screen.
-    static void Responder(Anfitrion anfitrion, bool bien)
+    // Answers the questions on screen in turn, right or wrong, each time waiting until the next
+    // one is on screen.
+    static void Responder(Anfitrion anfitrion, params bool[] respuestas)
     {
         dynamic curso = anfitrion.Guion;
-        string clave = curso.Resp_Todas[curso.Num_Pregunta];
-        anfitrion.Ejecutar("click Seleccion_" + (bien ? clave : clave == "A" ? "B" : "A"));
-        anfitrion.Ejecutar("wait 3.2");
+        foreach (bool bien in respuestas)
+        {
+            string clave = curso.Resp_Todas[curso.Num_Pregunta];
+            anfitrion.Ejecutar("click Seleccion_" + (bien ? clave : clave == "A" ? "B" : "A"));
+            anfitrion.Ejecutar("wait 3.2");
+        }
     }
 
     [Theory]
@@ -43,18 +47,12 @@ public class Cursos_Pruebas
         Assert.True(curso.GO_Preguntas.activeSelf);
         Assert.False(curso.text_1.activeSelf);
         Assert.Equal(curso.preguntas[1], curso.Texto_pregunta.text);
-        for (int i = 0; i < 5; i++)
-        {
-            Responder(anfitrion, true);
-        }
+        Responder(anfitrion, true, true, true, true, true);
         Assert.True(curso.text_2.activeSelf);
         Assert.Equal(0L, Ayuda.Leer(id + "/0/" + nombre.Substring(4)));
 
         anfitrion.Ejecutar("click Boton_continuar");
-        for (int i = 0; i < 5; i++)
-        {
-            Responder(anfitrion, true);
-        }
+        Responder(anfitrion, true, true, true, true, true);
         Assert.Equal(1L, Ayuda.Leer(id + "/0/" + nombre.Substring(4)));
         Assert.Equal("Mi_Perfil", anfitrion.Escena);
     }
@@ -78,10 +76,7 @@ public class Cursos_Pruebas
     {
         Anfitrion anfitrion = Curso("Pre_Financiera", out _, 0, "click Boton_continuar");
         Pre_Financiera curso = (Pre_Financiera)anfitrion.Guion;
-        foreach (bool bien in new[] { true, true, true, false, false })
-        {
-            Responder(anfitrion, bien);
-        }
+        Responder(anfitrion, true, true, true, false, false);
 
         Assert.Equal(2, curso.Num_semana);
         Assert.Equal(1, curso.N_rond);
@@ -93,10 +88,7 @@ public class Cursos_Pruebas
     {
         Anfitrion anfitrion = Curso("Pre_Financiera", out _, 0, "click Boton_continuar");
         Pre_Financiera curso = (Pre_Financiera)anfitrion.Guion;
-        foreach (bool bien in new[] { true, false, true, false, false })
-        {
-            Responder(anfitrion, bien);
-        }
+        Responder(anfitrion, true, false, true, false, false);
         Assert.Equal(1, curso.Num_semana);
         Assert.Equal(2, curso.N_rond);
 
