@@ -1123,8 +1123,8 @@ public class Pre_Financiera : MonoBehaviour
         }
 
         // In repeat rounds, a question already marked correct is skipped by stepping forward one
-        // place. This happens only once per call, but the method runs every frame from Update.
-        if(N_rond > 1) // verifica al siguiente en el caso que se haya contestado mal el anterior, no puede quedar el mismo.
+        // place, once per call, and only while no answer is being shown (Cont_t false).
+        if(N_rond > 1 && Cont_t == false) // verifica al siguiente en el caso que se haya contestado mal el anterior, no puede quedar el mismo.
         {
             if(Resp_Jujador[Num_Pregunta] == true)
             {

@@ -1025,10 +1025,10 @@ public class Pre_Inteligencia : MonoBehaviour
                 }
             }
         }
-        // From the second round on, this skips one question that was already answered correctly
-        // per call. Update calls it every frame, so a run of correct answers is skipped over
-        // several frames.
-        if (N_rond > 1 && Resp_Jujador[Num_Pregunta] == true)
+        // From the second round on, while no answer is being shown (Cont_t false), this skips one
+        // question that was already answered correctly per call. Update calls it every frame, so
+        // a run of correct answers is skipped over several frames.
+        if (N_rond > 1 && Cont_t == false && Resp_Jujador[Num_Pregunta] == true)
         {
             Num_Pregunta += 1;
         }

@@ -1077,9 +1077,9 @@ public class Pre_Nutricion : MonoBehaviour
 
     /// <summary>
     /// Advances Num_Pregunta. At the end of a round, it reviews the answers and jumps to the first
-    /// unanswered or wrong question. In rounds after the first, it steps past one question that is
-    /// already correct. Update calls it every frame, so a run of correct questions is skipped one
-    /// per frame.
+    /// unanswered or wrong question. In rounds after the first, while no answer is being shown
+    /// (Cont_t false), it steps past one question that is already correct. Update calls it every
+    /// frame, so a run of correct questions is skipped one per frame.
     /// </summary>
     public void pregunta_correcta()
     {
@@ -1098,7 +1098,7 @@ public class Pre_Nutricion : MonoBehaviour
                 }
             }
         }
-        if (N_rond > 1)
+        if (N_rond > 1 && !Cont_t)
         {
             if (Resp_Jujador[Num_Pregunta])
             {

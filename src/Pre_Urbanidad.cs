@@ -1075,9 +1075,10 @@ public class Pre_Urbanidad : MonoBehaviour
             }
         }
 
-        // From the second round on, skip questions already answered right; only one step is taken
-        // per call, and the next frame's call continues the skip.
-        if (N_rond > 1 && Resp_Jujador[Num_Pregunta])
+        // From the second round on, skip questions already answered right, but not while an answer
+        // is being shown (Cont_t); only one step is taken per call, and the next frame's call
+        // continues the skip.
+        if (N_rond > 1 && Cont_t == false && Resp_Jujador[Num_Pregunta])
         {
             Num_Pregunta += 1;
         }

@@ -83,23 +83,25 @@ public class Cursos_Pruebas
         Assert.Equal(1, curso.Num_Pregunta);
     }
 
-    [Fact]
-    public void Menos_de_tres_abren_una_ronda_de_las_falladas()
+    [Theory]
+    [InlineData("Pre_Financiera")]
+    [InlineData("Pre_Inteligencia")]
+    [InlineData("Pre_Nutricion")]
+    [InlineData("Pre_Urbanidad")]
+    public void Menos_de_tres_abren_una_ronda_de_las_falladas(string nombre)
     {
-        Anfitrion anfitrion = Curso("Pre_Financiera", out _, 0, "click Boton_continuar");
-        Pre_Financiera curso = (Pre_Financiera)anfitrion.Guion;
+        Anfitrion anfitrion = Curso(nombre, out _, 0, "click Boton_continuar");
+        dynamic curso = anfitrion.Guion;
         Responder(anfitrion, true, false, true, false, false);
-        Assert.Equal(1, curso.Num_semana);
         Assert.Equal(2, curso.N_rond);
 
         List<int> repetidas = new List<int>();
-        while (curso.Num_semana == 1)
+        while (curso.N_rond > 1)
         {
             repetidas.Add(curso.Num_Pregunta);
             Responder(anfitrion, true);
         }
-        Assert.Equal(2, repetidas[0]);
-        Assert.All(repetidas, n => Assert.Contains(n, new[] { 2, 4, 5 }));
+        Assert.Equal(new[] { 2, 4, 5 }, repetidas);
     }
 
     [Fact]
