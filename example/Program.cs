@@ -110,6 +110,11 @@ public class Anfitrion
                 }
                 break;
             case "click":
+                if (Guion.GetType().GetField("Boton_" + partes[1])?.GetValue(Guion) is Button boton && !boton.interactable)
+                {
+                    Console.WriteLine("Boton_" + partes[1] + " is locked: nothing pressed");
+                    break;
+                }
                 string[] argumentos = linea.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(2).ToArray();
                 MethodInfo metodo = Guion.GetType().GetMethods()
                     .FirstOrDefault(m => m.Name == partes[1] && m.GetParameters().Length == argumentos.Length);

@@ -55,6 +55,10 @@ public class Inscripcion_Pruebas
         Image marca = (Image)typeof(Inscripcion).GetField(fallo).GetValue(inscripcion);
         Assert.True(marca.gameObject.activeSelf);
         Assert.False(inscripcion.Boton_Continuar.interactable);
+
+        anfitrion.Ejecutar("click Continuar");
+        Assert.Equal(0, inscripcion.ValorContinuar);
+        Assert.Equal(2, inscripcion.Num_Pant);
     }
 
     [Fact]
