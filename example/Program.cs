@@ -3,6 +3,7 @@
 //   set FIELD TEXT, click METHOD [ARG ...], wait SECONDS, pref KEY VALUE, open SCRIPT, show
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -34,6 +35,12 @@ public class Anfitrion
     const BindingFlags Miembros = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     readonly Cola_Unica Cola = new Cola_Unica();
+    readonly Contexto_Principal Contexto;
+
+    public Anfitrion()
+    {
+        Contexto = new Contexto_Principal(Cola);
+    }
 
     // The open script, or null while the scene asked for has no script in this source.
     public MonoBehaviour Guion { get; private set; }
@@ -43,6 +50,11 @@ public class Anfitrion
 
     public void Abrir(string nombre)
     {
+        MonoBehaviour anterior = Guion;
+        if (anterior != null)
+        {
+            Correr(() => Llamar(anterior, "OnDestroy"));
+        }
         Escena = nombre;
         Type tipo = typeof(Inicio).Assembly.GetType(nombre);
         if (tipo == null || !tipo.IsSubclassOf(typeof(MonoBehaviour)))
@@ -188,11 +200,22 @@ public class Anfitrion
         guion.GetType().GetMethod(nombre, Miembros, Type.EmptyTypes)?.Invoke(guion, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 
-    // Runs the action and all that it chains, in order, then opens the scene that it asked for.
+    // Runs the action and all that it chains on the main thread, in order, then opens the scene
+    // that it asked for. As in Unity, the action sees the main thread's SynchronizationContext and
+    // the default TaskScheduler: a plain ContinueWith goes to the thread pool.
     void Correr(Action accion)
     {
-        Task.Factory.StartNew(accion, CancellationToken.None, TaskCreationOptions.None, Cola);
-        Cola.Vaciar();
+        SynchronizationContext previo = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(Contexto);
+        try
+        {
+            Contexto.Post(_ => accion(), null);
+            Cola.Vaciar();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previo);
+        }
         string escena = SceneManager.Escena_Pedida;
         if (escena != null)
         {
@@ -238,10 +261,26 @@ public class Anfitrion
         }
     }
 
+    // The main thread's SynchronizationContext, as Unity's: what is posted runs on the host's loop.
+    class Contexto_Principal : SynchronizationContext
+    {
+        readonly Cola_Unica Cola;
+
+        public Contexto_Principal(Cola_Unica cola)
+        {
+            Cola = cola;
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            Task.Factory.StartNew(() => d(state), CancellationToken.None, TaskCreationOptions.HideScheduler, Cola);
+        }
+    }
+
     // A TaskScheduler of one thread, the host's: tasks run in the order they were queued.
     class Cola_Unica : TaskScheduler
     {
-        readonly Queue<Task> Tareas = new Queue<Task>();
+        readonly ConcurrentQueue<Task> Tareas = new ConcurrentQueue<Task>();
 
         protected override void QueueTask(Task task)
         {
@@ -260,9 +299,8 @@ public class Anfitrion
 
         public void Vaciar()
         {
-            while (Tareas.Count > 0)
+            while (Tareas.TryDequeue(out Task tarea))
             {
-                Task tarea = Tareas.Dequeue();
                 TryExecuteTask(tarea);
                 if (tarea.IsFaulted)
                 {

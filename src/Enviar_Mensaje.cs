@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Firebase;
 using Firebase.Auth;
 using Firebase.Database;
@@ -24,6 +25,7 @@ public class Enviar_Mensaje : MonoBehaviour
     protected Firebase.Auth.FirebaseAuth auth;
     protected Firebase.Auth.FirebaseUser user;
     string displayName;
+    EventHandler<ValueChangedEventArgs> Oyente_Perfil;
 
     void Start()
     {
@@ -31,6 +33,11 @@ public class Enviar_Mensaje : MonoBehaviour
         ID_Firebase = PlayerPrefs.GetString("ID_Firebase");
         Informacion_Perfil();
 
+    }
+
+    void OnDestroy()
+    {
+        FirebaseDatabase.DefaultInstance.GetReference(ID_Firebase).ValueChanged -= Oyente_Perfil;
     }
 
     // Update is called once per frame
@@ -42,7 +49,7 @@ public class Enviar_Mensaje : MonoBehaviour
 
     public void Informacion_Perfil()
     {
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += (object sender, ValueChangedEventArgs e) =>
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Perfil = (object sender, ValueChangedEventArgs e) =>
         {
             // Only switches the notice on; it is switched off in Interfaz when the chat screen
             // opens.
@@ -89,13 +96,11 @@ public class Enviar_Mensaje : MonoBehaviour
               }
               else if (task.IsCompleted)
               {
-                  // This continuation may run off Unity's main thread, so this UI write is not
-                  // guaranteed to run where Unity allows it.
                   Mensaje_Enviar.text = "                 MENSAJE ENVIADO ...";
 
                   Debug.Log("Transaction complete.");
               }
-          });
+          }, TaskScheduler.FromCurrentSynchronizationContext());
 
     }
 

@@ -1,5 +1,6 @@
 using Firebase;
 using System;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Firebase.Database;
@@ -27,6 +28,7 @@ public class Inicio : MonoBehaviour
     protected FirebaseAuth auth;
     protected FirebaseUser user;
     private string displayName;
+    EventHandler<ValueChangedEventArgs> Oyente_Sistema;
     void Start()
 
     {
@@ -44,10 +46,16 @@ public class Inicio : MonoBehaviour
         PlayerPrefs.SetString("Interfaz", "Universidad");
     }
 
+    void OnDestroy()
+    {
+        auth.StateChanged -= AuthStateChanged;
+        FirebaseDatabase.DefaultInstance.GetReference("Sistema").ValueChanged -= Oyente_Sistema;
+    }
+
     public void Nuevo_ingreso()
     {
        
-        if (Version_App < Version_Web && Usuario.text != string.Empty)
+        if (Version_App < Version_Web)
         {
             Failed("No_Version");
         }
@@ -89,7 +97,7 @@ public class Inicio : MonoBehaviour
         }
         else
         {
-            if (Usuario.text != null && Contraseña.text != null && Version_Web != 0)
+            if (Usuario.text != string.Empty && Contraseña.text != string.Empty && Version_Web != 0)
             {
                 auth.SignInWithEmailAndPasswordAsync(Usuario.text, Contraseña.text).ContinueWith(task =>
                 {
@@ -117,7 +125,7 @@ public class Inicio : MonoBehaviour
                     PlayerPrefs.SetString("Correo", Usuario.text);
                     SceneManager.LoadScene("Mi_Perfil");
 
-                }); ;
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             }
             else
             {
@@ -128,7 +136,7 @@ public class Inicio : MonoBehaviour
     public void Caragar_Sistema()
     {
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference("Sistema");
-        reference.ValueChanged += (object sender, ValueChangedEventArgs e) => {
+        reference.ValueChanged += Oyente_Sistema = (object sender, ValueChangedEventArgs e) => {
             Version_Web = int.Parse(e.Snapshot.Child("Version").Value.ToString());
 
         };
@@ -191,7 +199,7 @@ public class Inicio : MonoBehaviour
     void Cambiar_Contraseña()
     {
         string email = Usuario.text;
-        if (email != string.Empty && user != null)
+        if (email != string.Empty)
         {
             auth.SendPasswordResetEmailAsync(email).ContinueWith(task =>
             {
@@ -207,7 +215,7 @@ public class Inicio : MonoBehaviour
                 }
 
                 Debug.Log("Password reset email sent successfully.");
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
     }
 }

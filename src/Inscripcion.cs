@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System;
+using System.Threading.Tasks;
 
 using Firebase.Auth;
 using static Firebase.Auth.FirebaseAuth;
@@ -86,6 +87,8 @@ public class Inscripcion : MonoBehaviour
                 }
                 else if (IN_Contraseña.text != IN_Conf_Contraseña.text && Preguntando == true)
                 {
+                    Conf_Contraseña = false;
+                    Check_Contraseña.gameObject.SetActive(false);
                     Fail_Contraseña.gameObject.SetActive(true);
                 }
                 if (Conf_Contraseña == true && Conf_Usuario == true && Conf_Referido == true && IN_Correo.text != string.Empty && ValorContinuar == 0)
@@ -199,7 +202,7 @@ public class Inscripcion : MonoBehaviour
                 leer_Usuario("Usuarios", IN_Usuario.text, 1);
                 Texto_B_Usuario.text = "Cambiar";
             }
-            else
+            else if (Tipo == 1)
             {
                 Fail_Usuario.gameObject.SetActive(true);
             }
@@ -249,6 +252,11 @@ public class Inscripcion : MonoBehaviour
         ID_Avatar = Num_Avatar;
     }
 
+
+    void OnDestroy()
+    {
+        auth.StateChanged -= AuthStateChanged;
+    }
 
     #region Firebase
     protected void InitializeFirebase()
@@ -309,7 +317,7 @@ public class Inscripcion : MonoBehaviour
                   }
                   
               }
-          });
+          }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     TransactionResult AddScoreTransaction(MutableData mutableData)
@@ -390,6 +398,7 @@ public class Inscripcion : MonoBehaviour
         {
             if (task.IsCanceled)
             {
+                ValorContinuar = 0;
                 Boton_Continuar.interactable = true;
                 Debug.LogError("CreateUserWithEmailAndPasswordAsync was canceled.");
                 return;
@@ -417,14 +426,14 @@ public class Inscripcion : MonoBehaviour
             ID_FireBase = newUser.UserId;
             AddInfo("Usuarios");
             PlayerPrefs.SetString("ID_Firebase", newUser.UserId);
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     public void Confirmar_Correo()
     {
-        if (user != null)
+        if (auth.CurrentUser != null)
         {
-            user.SendEmailVerificationAsync().ContinueWith(task =>
+            auth.CurrentUser.SendEmailVerificationAsync().ContinueWith(task =>
             {
                 if (task.IsCanceled)
                 {
@@ -446,7 +455,9 @@ public class Inscripcion : MonoBehaviour
     {
         
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference(Perfil);
-        reference.ValueChanged += (object sender2, ValueChangedEventArgs Arreglo) => {
+        EventHandler<ValueChangedEventArgs> Lectura = null;
+        reference.ValueChanged += Lectura = (object sender2, ValueChangedEventArgs Arreglo) => {
+            reference.ValueChanged -= Lectura;
             if (Arreglo.DatabaseError != null)
             {
                 Debug.LogError(Arreglo.DatabaseError.Message);
@@ -498,7 +509,9 @@ public class Inscripcion : MonoBehaviour
     {
 
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference(ID);
-        reference.ValueChanged += (object sender2, ValueChangedEventArgs Arreglo) => {
+        EventHandler<ValueChangedEventArgs> Lectura = null;
+        reference.ValueChanged += Lectura = (object sender2, ValueChangedEventArgs Arreglo) => {
+            reference.ValueChanged -= Lectura;
             if (Arreglo.DatabaseError != null)
             {
                 Debug.LogError(Arreglo.DatabaseError.Message);
@@ -515,7 +528,9 @@ public class Inscripcion : MonoBehaviour
     {
 
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference("Usuarios");
-        reference.ValueChanged += (object sender2, ValueChangedEventArgs Arreglo) => {
+        EventHandler<ValueChangedEventArgs> Lectura = null;
+        reference.ValueChanged += Lectura = (object sender2, ValueChangedEventArgs Arreglo) => {
+            reference.ValueChanged -= Lectura;
             if (Arreglo.DatabaseError != null)
             {
                 Debug.LogError(Arreglo.DatabaseError.Message);

@@ -11,6 +11,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
+            Hilo_Principal.Comprobar("LoadScene");
             Console.WriteLine("LoadScene " + sceneName);
             Escena_Pedida = sceneName;
         }

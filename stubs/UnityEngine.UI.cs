@@ -1,15 +1,28 @@
 // Stand-in for Unity's UI components (UnityEngine.UI): plain holders of what a screen shows, only
-// the members that the scripts call. Nothing is drawn.
+// the members that the scripts call. Nothing is drawn. Texts are set on the main thread only.
 namespace UnityEngine.UI
 {
     public class Text : Component
     {
-        public string text = "";
+        string Texto = "";
+
+        public string text
+        {
+            get { return Texto; }
+            set { Hilo_Principal.Comprobar("set_text"); Texto = value; }
+        }
     }
 
     public class InputField : Component
     {
-        public string text = "";
+        string Texto = "";
+
+        public string text
+        {
+            get { return Texto; }
+            set { Hilo_Principal.Comprobar("set_text"); Texto = value; }
+        }
+
         public bool interactable = true;
     }
 

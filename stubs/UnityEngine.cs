@@ -4,9 +4,31 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace UnityEngine
 {
+    public class UnityException : Exception
+    {
+        public UnityException(string message) : base(message)
+        {
+        }
+    }
+
+    // As in Unity, the engine answers on its main thread only: that thread carries a
+    // SynchronizationContext (the host's), and a thread-pool thread, where a plain ContinueWith of a
+    // Firebase task runs, has none. There these members throw.
+    static class Hilo_Principal
+    {
+        internal static void Comprobar(string miembro)
+        {
+            if (Thread.CurrentThread.IsThreadPoolThread && SynchronizationContext.Current == null)
+            {
+                throw new UnityException(miembro + " can only be called from the main thread.");
+            }
+        }
+    }
+
     public class Object
     {
         public string name { get; set; }
@@ -25,6 +47,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            Hilo_Principal.Comprobar("SetActive");
             activeSelf = value;
         }
 
@@ -81,26 +104,31 @@ namespace UnityEngine
 
         public static void DeleteAll()
         {
+            Hilo_Principal.Comprobar("DeleteAll");
             Valores.Clear();
         }
 
         public static void SetString(string key, string value)
         {
+            Hilo_Principal.Comprobar("SetString");
             Valores[key] = value;
         }
 
         public static void SetInt(string key, int value)
         {
+            Hilo_Principal.Comprobar("SetInt");
             Valores[key] = value;
         }
 
         public static string GetString(string key)
         {
+            Hilo_Principal.Comprobar("GetString");
             return Valores.TryGetValue(key, out object valor) && valor is string texto ? texto : "";
         }
 
         public static int GetInt(string key)
         {
+            Hilo_Principal.Comprobar("GetInt");
             return Valores.TryGetValue(key, out object valor) && valor is int numero ? numero : 0;
         }
     }

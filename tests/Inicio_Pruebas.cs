@@ -23,7 +23,7 @@ public class Inicio_Pruebas
 
     [Theory]
     [InlineData(14L, "otra", "Error al iniciar cesión, el usuario o la contraseña son incorrectos")]
-    [InlineData(14L, "", "Error al iniciar cesión, el usuario o la contraseña son incorrectos")]
+    [InlineData(14L, "", "No hay datos para poder iniciar cesion")]
     [InlineData(15L, "secreto1", "La aplicación no esta actualizada")]
     [InlineData(null, "secreto1", "No hay datos para poder iniciar cesion")]
     public void Inicio_de_cesion_fallido_lo_dice_y_no_sale(object version, string clave, string error)
@@ -60,6 +60,7 @@ public class Inicio_Pruebas
     {
         string correo = Ayuda.Unico("rosa") + "@example.com";
         Ayuda.Cuenta(correo, "secreto1");
+        FirebaseAuth.DefaultInstance.SignOut();
         Anfitrion anfitrion = Ayuda.Jugar("Inicio", "click Menu_Boton No", "click Menu_Boton Olvide", "set Usuario " + correo);
         Inicio inicio = (Inicio)anfitrion.Guion;
         Assert.True(inicio.Menu_Olvide.activeSelf);

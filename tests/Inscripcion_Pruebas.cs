@@ -12,9 +12,10 @@ public class Inscripcion_Pruebas
             "set IN_Usuario " + usuario, "click Verificar 1", "set IN_Referido " + referido, "click Verificar 2");
     }
 
-    static Anfitrion Registrar(string correo, string usuario, string referido)
+    static Anfitrion Registrar(string correo, string usuario, string referido, out Inscripcion inscripcion)
     {
         Anfitrion anfitrion = Datos(correo, "secreto1", usuario, referido);
+        inscripcion = (Inscripcion)anfitrion.Guion;
         foreach (string linea in new[] { "click Continuar", "set Resp_Pregunta_1 rojo", "set Resp_Pregunta_2 perro",
             "set Preguntas_1 ¿Color?", "click Continuar", "click Elec_Avat 3", "click Continuar" })
         {
@@ -27,10 +28,13 @@ public class Inscripcion_Pruebas
     public void Inscripcion_crea_la_cuenta_el_usuario_el_enlace_y_el_perfil()
     {
         string usuario = Ayuda.Unico("ana");
-        Anfitrion anfitrion = Registrar(usuario + "@example.com", usuario, "fundador");
+        Anfitrion anfitrion = Registrar(usuario + "@example.com", usuario, "fundador", out Inscripcion inscripcion);
         string id = UnityEngine.PlayerPrefs.GetString("ID_Firebase");
 
         Assert.Equal("Mi_Perfil", anfitrion.Escena);
+        // Writing the new user under Usuarios doesn't turn the verified username into a taken one.
+        Assert.Equal(0, inscripcion.Rev_Usuario);
+        Assert.False(inscripcion.Fail_Usuario.gameObject.activeSelf);
         Assert.Contains((List<object>)Ayuda.Leer("Usuarios"), u => ((Dictionary<string, object>)u).TryGetValue(usuario, out object v) && (string)v == id);
         Assert.Contains((List<object>)Ayuda.Leer("fundador0_fundador"), d => (string)((Dictionary<string, object>)d)["Directo"] == id);
         Dictionary<string, object> perfil = (Dictionary<string, object>)((List<object>)Ayuda.Leer(id))[0];
@@ -62,6 +66,19 @@ public class Inscripcion_Pruebas
     }
 
     [Fact]
+    public void Una_confirmacion_cambiada_despues_ya_no_confirma_la_contraseña()
+    {
+        Anfitrion anfitrion = Datos(Ayuda.Unico("conf") + "@example.com", "secreto1", Ayuda.Unico("u"), "fundador");
+        Inscripcion inscripcion = (Inscripcion)anfitrion.Guion;
+        Assert.True(inscripcion.Boton_Continuar.interactable);
+
+        anfitrion.Ejecutar("set IN_Conf_Contraseña secreto2");
+        Assert.False(inscripcion.Conf_Contraseña);
+        Assert.False(inscripcion.Check_Contraseña.gameObject.activeSelf);
+        Assert.False(inscripcion.Boton_Continuar.interactable);
+    }
+
+    [Fact]
     public void Un_correo_ya_usado_marca_el_fallo_y_queda_en_los_datos()
     {
         string correo = Ayuda.Unico("usado") + "@example.com";
@@ -85,7 +102,7 @@ public class Inscripcion_Pruebas
         Ayuda.Escribir("Usuarios", usuarios);
 
         string usuario = Ayuda.Unico("nieto");
-        Registrar(usuario + "@example.com", usuario, padre);
+        Registrar(usuario + "@example.com", usuario, padre, out _);
 
         string id = UnityEngine.PlayerPrefs.GetString("ID_Firebase");
         Dictionary<string, object> perfil = (Dictionary<string, object>)((List<object>)Ayuda.Leer(id))[0];
