@@ -214,7 +214,7 @@ public class Estudiantes : MonoBehaviour
 
 
 
-        if (Indirect_IDs_Read == true && Verificando_Aulas==false && Cont_Tiempo>2)
+        if (Indirect_IDs_Read == true && Verificando_Aulas==false && Cont_Tiempo>2 && ID_Indirectos.Count >= ID_Directos.Count * 3)
         {
            
             Verificando_Aulas = true;
@@ -315,12 +315,12 @@ public class Estudiantes : MonoBehaviour
 
             13, 8, 5
         };
-        while (Num_Carga_Direc < 11)
+        while (Num_Carga_Direc < 12)
         {
-            Num_Carga_Direc = Num_Carga_Direc + 1;
             Alumnos[Num_Carga_Direc].color = new Color(1, 1, 1, 1);
             Texto_Alumno[Num_Carga_Direc].text = ("No hay");
             Boton_Alumno[Num_Carga_Direc].interactable = false;
+            Num_Carga_Direc = Num_Carga_Direc + 1;
         }
         Num_Carga_Direc = 0;
         while (Num_Carga_Direc < 3)
@@ -358,8 +358,11 @@ public class Estudiantes : MonoBehaviour
     }
     public void Actualizar_Carga()
     {
-        FirebaseDatabase.DefaultInstance
-           .GetReference(Mi_ID).Child("0").Child("Nivel_Carga").SetValueAsync(Mathf.Round(100*(Cont_Activos / (Est_Directos + Est_Indirectos))));
+        if (Est_Directos + Est_Indirectos > 0)
+        {
+            FirebaseDatabase.DefaultInstance
+               .GetReference(Mi_ID).Child("0").Child("Nivel_Carga").SetValueAsync(Mathf.Round(100*(Cont_Activos / (Est_Directos + Est_Indirectos))));
+        }
     }
 
     public void Contar_Aulas()
@@ -453,9 +456,9 @@ public class Estudiantes : MonoBehaviour
                     {
                         Subio_Rango = true;
                         FirebaseDatabase.DefaultInstance
-                        .GetReference(ID_Dad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_Dad + 1);
+                        .GetReference(ID_Dad).Child("0").Child("Bono_Decano").SetValueAsync(Cantidad_Actual_Dad + 1);
                         FirebaseDatabase.DefaultInstance
-                        .GetReference(ID_Grandad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_GranDad + 1);
+                        .GetReference(ID_Grandad).Child("0").Child("Bono_Decano").SetValueAsync(Cantidad_Actual_GranDad + 1);
                     }
 
 
@@ -477,9 +480,9 @@ public class Estudiantes : MonoBehaviour
                     {
                         Subio_Rango = true;
                         FirebaseDatabase.DefaultInstance   
-                        .GetReference(ID_Dad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_Dad + 1);
+                        .GetReference(ID_Dad).Child("0").Child("Bono_Vicerrector").SetValueAsync(Cantidad_Actual_Dad + 1);
                         FirebaseDatabase.DefaultInstance
-                       .GetReference(ID_Grandad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_GranDad + 1);
+                       .GetReference(ID_Grandad).Child("0").Child("Bono_Vicerrector").SetValueAsync(Cantidad_Actual_GranDad + 1);
 
                     }
                 }
@@ -499,9 +502,9 @@ public class Estudiantes : MonoBehaviour
                         Subio_Rango = true;
 
                         FirebaseDatabase.DefaultInstance
-                        .GetReference(ID_Dad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_Dad + 1);
+                        .GetReference(ID_Dad).Child("0").Child("Bono_Rector").SetValueAsync(Cantidad_Actual_Dad + 1);
                         FirebaseDatabase.DefaultInstance
-                        .GetReference(ID_Grandad).Child("0").Child("Bono_Profesor").SetValueAsync(Cantidad_Actual_GranDad + 1);
+                        .GetReference(ID_Grandad).Child("0").Child("Bono_Rector").SetValueAsync(Cantidad_Actual_GranDad + 1);
                     }
 
                 }
@@ -521,13 +524,13 @@ public class Estudiantes : MonoBehaviour
                     case 2:
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Profesor").Value.ToString());
                         break;
-                    case 4:
+                    case 3:
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Decano").Value.ToString());
                         break;
-                    case 5:
+                    case 4:
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerrector").Value.ToString());
                         break;
-                    case 6:
+                    case 5:
                         Cantidad_Actual_Dad = int.Parse(e.Snapshot.Child("0").Child("Bono_Rector").Value.ToString());
                         break;
 
@@ -543,13 +546,13 @@ public class Estudiantes : MonoBehaviour
                     case 2:
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Profesor").Value.ToString());
                         break;
-                    case 4:
+                    case 3:
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Decano").Value.ToString());
                         break;
-                    case 5:
+                    case 4:
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Vicerrector").Value.ToString());
                         break;
-                    case 6:
+                    case 5:
                         Cantidad_Actual_GranDad = int.Parse(e.Snapshot.Child("0").Child("Bono_Rector").Value.ToString());
                         break;
 
@@ -576,8 +579,11 @@ public class Estudiantes : MonoBehaviour
 
     public void Leer_Perfil(string Perfil, string Consultar, int Activar, int tipo)
     {
-        FirebaseDatabase.DefaultInstance.GetReference(Perfil).ValueChanged += (object sender2, ValueChangedEventArgs Arreglo) =>
+        DatabaseReference Referencia = FirebaseDatabase.DefaultInstance.GetReference(Perfil);
+        EventHandler<ValueChangedEventArgs> Lectura = null;
+        Referencia.ValueChanged += Lectura = (object sender2, ValueChangedEventArgs Arreglo) =>
         {
+            Referencia.ValueChanged -= Lectura;
             if (Arreglo.DatabaseError != null)
             {
                 Debug.LogError(Arreglo.DatabaseError.Message);
@@ -846,8 +852,11 @@ public class Estudiantes : MonoBehaviour
     public void Leer_estudiantes(string usuario, string Usuario_2, int Tipo)
 
     {
-        FirebaseDatabase.DefaultInstance.GetReference(usuario).ValueChanged += (object sender2, ValueChangedEventArgs Arreglo) =>
+        DatabaseReference Referencia = FirebaseDatabase.DefaultInstance.GetReference(usuario);
+        EventHandler<ValueChangedEventArgs> Lectura = null;
+        Referencia.ValueChanged += Lectura = (object sender2, ValueChangedEventArgs Arreglo) =>
         {
+            Referencia.ValueChanged -= Lectura;
             if (Arreglo.DatabaseError != null)
             {
                 Debug.LogError(Arreglo.DatabaseError.Message);

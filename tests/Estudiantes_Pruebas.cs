@@ -4,14 +4,14 @@ using Xunit;
 
 public class Estudiantes_Pruebas
 {
-    // A student with three directs (the second a Vicerrector), each with three indirects, but the
-    // third with as many as given; unless all are active, the first direct and the first indirect
-    // of each direct don't generate.
-    static string Red(int nivel, string padre = "fundador0", string abuelo = "fundador0", int indirectos_del_tercero = 3, bool todos_activos = true)
+    // A student with three directs, or as many as given (the second a Vicerrector), each with three
+    // indirects, but the third with as many as given; unless all are active, the first direct and
+    // the first indirect of each direct don't generate.
+    static string Red(int nivel, string padre = "fundador0", string abuelo = "fundador0", int indirectos_del_tercero = 3, bool todos_activos = true, int directos_totales = 3)
     {
         string yo = Ayuda.Perfil("yo", padre, abuelo, nivel: nivel);
         List<object> directos = new List<object>();
-        for (int d = 1; d <= 3; d++)
+        for (int d = 1; d <= directos_totales; d++)
         {
             string id = Ayuda.Perfil("dir" + d, yo, padre, d == 2 ? "Vicerrector" : "Estudiante", todos_activos || d != 1);
             directos.Add(new Dictionary<string, object> { ["Directo"] = id });
@@ -42,6 +42,36 @@ public class Estudiantes_Pruebas
 
         anfitrion.Ejecutar("wait 28");
         Assert.Equal(100L, Ayuda.Leer(yo + "/0/Nivel_Carga"));
+    }
+
+    [Fact]
+    public void Sin_alumnos_no_guarda_carga()
+    {
+        string yo = Ayuda.Perfil("solo", "fundador0", "fundador0");
+        Ayuda.Jugar("Vacio", "pref ID_Firebase " + yo, "open Estudiantes", "wait 31");
+
+        Assert.Equal(50L, Ayuda.Leer(yo + "/0/Nivel_Carga"));
+    }
+
+    [Fact]
+    public void Los_cambios_en_la_red_no_se_cuentan_otra_vez_ni_cambian_el_alumno_mostrado()
+    {
+        string yo = Red(0);
+        Anfitrion anfitrion = Ayuda.Jugar("Vacio", "pref ID_Firebase " + yo, "open Estudiantes", "wait 3",
+            "click Datos_Directos 1", "click Datos_Directos 2");
+        Estudiantes red = (Estudiantes)anfitrion.Guion;
+
+        Ayuda.Escribir(red.ID_Directos[1] + "/0/Ultima_Conexion", "2026-12-01");
+        List<object> directos = (List<object>)Ayuda.Leer(yo + "_yo");
+        directos.Add(new Dictionary<string, object> { ["Directo"] = Ayuda.Perfil("nuevo", yo, "fundador0") });
+        Ayuda.Escribir(yo + "_yo", directos);
+        anfitrion.Ejecutar("wait 1");
+
+        Assert.Equal(3, red.ID_Directos.Count);
+        Assert.Equal(3, red.Perfil_Directos.Count);
+        Assert.Equal("11", red.Cont_Estudinte.text);
+        Assert.Equal("1", red.Cont_Vicerector.text);
+        Assert.Equal("dir3", red.Nombre_Alumno.text);
     }
 
     [Fact]
@@ -100,6 +130,25 @@ public class Estudiantes_Pruebas
         Assert.Equal(true, Ayuda.Leer(yo + "/0/Genera_Ya"));
         Assert.Equal(1L, Ayuda.Leer(padre + "/0/Bono_Profesor"));
         Assert.Equal(5L, Ayuda.Leer(abuelo + "/0/Bono_Profesor"));
+    }
+
+    [Theory]
+    [InlineData(3, 9, 9, "Decano", "Bono_Decano")]
+    [InlineData(4, 15, 15, "Vicerrector", "Bono_Vicerrector")]
+    [InlineData(5, 30, 30, "Rector", "Bono_Rector")]
+    public void Las_aulas_llenas_suben_de_rango_y_dan_el_bono_de_ese_rango(int rango, int directos, int nivel, string nuevo, string bono)
+    {
+        string padre = Ayuda.Perfil("padre", "fundador0", "fundador0");
+        string abuelo = Ayuda.Perfil("abuelo", "fundador0", "fundador0");
+        Ayuda.Escribir(abuelo + "/0/" + bono, 4);
+        string yo = Red(nivel, padre, abuelo, directos_totales: directos);
+
+        Ayuda.Jugar("Vacio", "pref ID_Firebase " + yo, "pref ID_Rango " + rango, "pref Genera 1", "open Estudiantes", "wait 3");
+
+        Assert.Equal(nuevo, Ayuda.Leer(yo + "/0/Rango"));
+        Assert.Equal(1L, Ayuda.Leer(padre + "/0/" + bono));
+        Assert.Equal(5L, Ayuda.Leer(abuelo + "/0/" + bono));
+        Assert.Equal(0L, Ayuda.Leer(padre + "/0/Bono_Profesor"));
     }
 
     [Theory]
