@@ -562,7 +562,7 @@ public class Pre_Financiera : MonoBehaviour
             Resp_Todas_11[2] = "B";
             Resp_Todas_11[3] = "C";
             Resp_Todas_11[4] = "A";
-            Resp_Todas_11[5] = "E";
+            Resp_Todas_11[5] = "C";
 
             
 
@@ -597,7 +597,7 @@ public class Pre_Financiera : MonoBehaviour
             Resp_Todas_12[0] = "";
             Resp_Todas_12[1] = "A";
             Resp_Todas_12[2] = "A";
-            Resp_Todas_12[3] = "";
+            Resp_Todas_12[3] = "A";
             Resp_Todas_12[4] = "";
             Resp_Todas_12[5] = "";
 
@@ -1210,13 +1210,20 @@ public class Pre_Financiera : MonoBehaviour
 
     }
 
+    System.EventHandler<ValueChangedEventArgs> Oyente_Nivel;
+
+    void OnDestroy()
+    {
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged -= Oyente_Nivel;
+    }
+
     //leemos el nivel con respecto a la base de datos del usario, con respecto al identificador del mismo.
     public void Leer_Nivel()
     {
         // The handler runs on every change under the player's node, not only once. The last child
         // that has a Financiera field sets the values, and each update moves the player back to
         // the first week of that level.
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += (sender, e) => {
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Nivel = (sender, e) => {
             
 
             foreach (DataSnapshot childSnapShot in e.Snapshot.Children)

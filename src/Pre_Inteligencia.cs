@@ -1093,11 +1093,18 @@ public class Pre_Inteligencia : MonoBehaviour
                 break;
         }
     }
+    System.EventHandler<ValueChangedEventArgs> Oyente_Nivel;
+
+    void OnDestroy()
+    {
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged -= Oyente_Nivel;
+    }
+
     public void Leer_Nivel()
     {
-        // The subscription is never removed. The handler keeps running while this object exists
-        // and reads the id stored in PlayerPrefs under "ID_Firebase".
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += (sender, e) =>
+        // The subscription is removed at OnDestroy. The handler keeps running while this object
+        // exists and reads the id stored in PlayerPrefs under "ID_Firebase".
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Nivel = (sender, e) =>
         {
             foreach (DataSnapshot info in e.Snapshot.Children)
             {

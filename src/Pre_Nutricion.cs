@@ -1167,6 +1167,13 @@ public class Pre_Nutricion : MonoBehaviour
                 break;
         }
     }
+    System.EventHandler<ValueChangedEventArgs> Oyente_Nivel;
+
+    void OnDestroy()
+    {
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged -= Oyente_Nivel;
+    }
+
     /// <summary>
     /// Subscribes to the user's node, keyed by the id stored in PlayerPrefs. Each change re-derives
     /// the level and the starting week. The handler runs whenever the data changes, including after
@@ -1174,7 +1181,7 @@ public class Pre_Nutricion : MonoBehaviour
     /// </summary>
     public void Leer_Nivel()
     {
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += (sender, e) =>
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Nivel = (sender, e) =>
         {
             // Every child is parsed in turn, and the last child's Nutricion value wins.
             foreach (var C_school in e.Snapshot.Children)

@@ -1150,12 +1150,19 @@ public class Pre_Urbanidad : MonoBehaviour
         }
     }
 
+    System.EventHandler<ValueChangedEventArgs> Oyente_Nivel;
+
+    void OnDestroy()
+    {
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged -= Oyente_Nivel;
+    }
+
     public void Leer_Nivel()
     {
-        // The handler is attached here and only ever added, so Num_semana stays 0 until the first
+        // The handler is attached here and removed at OnDestroy. Num_semana stays 0 until the first
         // snapshot arrives, and until then no week's reading is shown and no question set is
         // bound.
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += (object sender, ValueChangedEventArgs e) =>
+        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Nivel = (object sender, ValueChangedEventArgs e) =>
         {
 
 

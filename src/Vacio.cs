@@ -116,12 +116,10 @@ public class Vacio :MonoBehaviour {
     {
         FirebaseDatabase.DefaultInstance.GetReference(Perfil).ValueChanged += (object sender2, ValueChangedEventArgs info) =>
         {
-            if (tipo == 1)
+            System.DateTime Dato_Fecha;
+            // A missing Fecha_Corte, or one that the current culture can't read, leaves the label.
+            if (tipo == 1 && System.DateTime.TryParse(Convert.ToString(info.Snapshot.Child("Fecha_Corte").Value), out Dato_Fecha))
             {
-                // This throws if Fecha_Corte is missing or cannot be parsed in the current
-                // culture.
-                System.DateTime Dato_Fecha = System.DateTime.Parse(info.Snapshot.Child("Fecha_Corte").Value.ToString());
-
                 // The format is a two-digit year, an abbreviated month, the day and an abbreviated
                 // weekday.
                 Mostrar.text = Dato_Fecha.ToString("yy-MMM-dd ddd");
@@ -219,10 +217,9 @@ public class Vacio :MonoBehaviour {
             foreach (var movie in Arreglo.Snapshot.Children)
             {
                 // Every child overwrites the text, so only the last child stays shown.
-                Mostrar.text = (movie.Child(consultar)).ToString();
+                Mostrar.text = Convert.ToString(movie.Child(consultar).Value);
 
-                // This throws when a child lacks this key, because Value is then null.
-                Debug.Log((movie.Child(consultar).Value).ToString());                
+                Debug.Log(movie.Child(consultar).Value);                
             }//for
 
         };
@@ -242,7 +239,7 @@ public class Vacio :MonoBehaviour {
             
             foreach (var movie in Arreglo.Snapshot.Children)
             {
-                Debug.Log((movie.Child(Valor_Dato).Value).ToString());
+                Debug.Log(movie.Child(Valor_Dato).Value);
             }//for
 
         };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Firebase.Auth;
 using Firebase.Database;
 using Xunit;
@@ -27,6 +28,23 @@ static class Ayuda
             anfitrion.Ejecutar(linea);
         }
         return anfitrion;
+    }
+
+    // What the line prints to the console.
+    public static string Consola(Anfitrion anfitrion, string linea)
+    {
+        TextWriter consola = Console.Out;
+        StringWriter salida = new StringWriter();
+        Console.SetOut(salida);
+        try
+        {
+            anfitrion.Ejecutar(linea);
+        }
+        finally
+        {
+            Console.SetOut(consola);
+        }
+        return salida.ToString();
     }
 
     public static object Leer(string ruta)

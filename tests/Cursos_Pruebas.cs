@@ -58,6 +58,23 @@ public class Cursos_Pruebas
     }
 
     [Fact]
+    public void Las_dos_ultimas_semanas_de_Financiera_se_aprueban()
+    {
+        Anfitrion anfitrion = Curso("Pre_Financiera", out string id, 5, "click Boton_continuar");
+        Pre_Financiera curso = (Pre_Financiera)anfitrion.Guion;
+        Assert.Equal(11, curso.Num_semana);
+        Responder(anfitrion, true, true, true, true);
+        anfitrion.Ejecutar("click Seleccion_C");
+        Assert.True(curso.Resp_Jujador[5]);
+        anfitrion.Ejecutar("wait 3.2");
+        Assert.Equal(12, curso.Num_semana);
+
+        anfitrion.Ejecutar("click Boton_continuar");
+        Responder(anfitrion, true, true, true, false, false);
+        Assert.Equal(6L, Ayuda.Leer(id + "/0/Financiera"));
+    }
+
+    [Fact]
     public void Una_respuesta_mala_se_pinta_roja_y_muestra_la_buena_en_verde()
     {
         Anfitrion anfitrion = Curso("Pre_Financiera", out _, 0, "click Boton_continuar", "click Seleccion_A");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Firebase.Auth;
 using UnityEngine;
 using UnityEngine.UI;
@@ -65,18 +64,7 @@ public class Inicio_Pruebas
         Inicio inicio = (Inicio)anfitrion.Guion;
         Assert.True(inicio.Menu_Olvide.activeSelf);
 
-        TextWriter consola = Console.Out;
-        StringWriter salida = new StringWriter();
-        Console.SetOut(salida);
-        try
-        {
-            anfitrion.Ejecutar("click Menu_Boton Si");
-        }
-        finally
-        {
-            Console.SetOut(consola);
-        }
-        Assert.Contains("Password reset email sent successfully.", salida.ToString());
+        Assert.Contains("Password reset email sent successfully.", Ayuda.Consola(anfitrion, "click Menu_Boton Si"));
 
         anfitrion.Ejecutar("click Menu_Boton No");
         Assert.False(inicio.Menu_Olvide.activeSelf);

@@ -23,7 +23,16 @@ public class Vacio_Pruebas
         Assert.Equal(DateTime.Parse((string)Ayuda.Leer("Sistema_University/Fecha_Corte")).ToString("yy-MMM-dd ddd"), vacio.Mostrar.text);
 
         anfitrion.Ejecutar("click Modificar " + id + " ID_Perfil");
-        Assert.Equal("DataSnapshot { key = ID_Perfil, value = vac }", vacio.Mostrar.text);
+        Assert.Equal("vac", vacio.Mostrar.text);
+
+        // A child without the field, or a node without Fecha_Corte, stops no handler.
+        string mixta = Ayuda.Unico("mixta");
+        Ayuda.Escribir(mixta, new List<object> { new Dictionary<string, object> { ["Otro"] = 1 }, new Dictionary<string, object> { ["ID_Perfil"] = "eli" } });
+        anfitrion.Ejecutar("click Modificar " + mixta + " ID_Perfil");
+        Assert.Equal("eli", vacio.Mostrar.text);
+        Assert.DoesNotContain("ERROR", Ayuda.Consola(anfitrion, "click Modificar_2 " + mixta + " ID_Perfil"));
+        Assert.DoesNotContain("ERROR", Ayuda.Consola(anfitrion, "click Leer_Sistema " + mixta + " 1"));
+        Assert.Equal("eli", vacio.Mostrar.text);
 
         anfitrion.Ejecutar("open Inicio");
         anfitrion.Ejecutar("click Agregar_Variables " + otro);
