@@ -26,19 +26,12 @@ public class Bonos : MonoBehaviour
     public int Cre_Dad, Cre_GranDad, Nivel_Estudio;
     public bool Fundador;
     bool Genera_Bonos, Datos_Leidos;
-    EventHandler<ValueChangedEventArgs> Oyente_Datos, Oyente_Corte;
 
     // Start is called before the first frame update
     void Start()
     {
         Hoy = DateTime.Now.Date;      
         Leer_datos(PlayerPrefs.GetString("ID_Firebase"), 1);
-    }
-
-    void OnDestroy()
-    {
-        FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged -= Oyente_Datos;
-        FirebaseDatabase.DefaultInstance.GetReference("Sistema_University").ValueChanged -= Oyente_Corte;
     }
 
     // Update is called once per frame
@@ -55,7 +48,7 @@ public class Bonos : MonoBehaviour
     {
         // Every call adds another ValueChanged handler, so the fields are refilled on the first
         // read and again on each later change of the node.
-        FirebaseDatabase.DefaultInstance.GetReference(Perfil).ValueChanged += Oyente_Datos = (object sender, ValueChangedEventArgs Arreglo) =>
+        FirebaseDatabase.DefaultInstance.GetReference(Perfil).ValueChanged += (object sender, ValueChangedEventArgs Arreglo) =>
         {
             foreach (string Leer_Info in Lista_Variables)
             {
@@ -111,9 +104,7 @@ public class Bonos : MonoBehaviour
     }
     public void Datos_Sistema()
     {
-        // A later call takes the place of the earlier one.
-        FirebaseDatabase.DefaultInstance.GetReference("Sistema_University").ValueChanged -= Oyente_Corte;
-        FirebaseDatabase.DefaultInstance.GetReference("Sistema_University").ValueChanged += Oyente_Corte = (object sender, ValueChangedEventArgs e) =>
+        FirebaseDatabase.DefaultInstance.GetReference("Sistema_University").ValueChanged += (object sender, ValueChangedEventArgs e) =>
         {
             // The cutoff is compared by date against Hoy, which Start sets to midnight of the
             // local day, so a cutoff equal to today does not count as passed.
