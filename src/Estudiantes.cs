@@ -565,7 +565,6 @@ public class Estudiantes : MonoBehaviour
 
     void Cargar_Indirectos(int Salon)
     {
-        int Finder = (Salon * 9) + 9;
         Debug.Log(ID_Indirectos.Count);
         for (int i=0; i < 9; i++)
         {
@@ -592,7 +591,7 @@ public class Estudiantes : MonoBehaviour
             }
             if (tipo == 1)
             {
-                foreach (DataSnapshot saw in Arreglo.Snapshot.Children)
+                foreach (DataSnapshot Hijo in Arreglo.Snapshot.Children)
                 {
 
                     if (Consultar != null)
@@ -604,18 +603,18 @@ public class Estudiantes : MonoBehaviour
 
 
                             case "Nivel_Estudio":
-                                Nivel_Estudio = int.Parse(saw.Child(Consultar).Value.ToString());
+                                Nivel_Estudio = int.Parse(Hijo.Child(Consultar).Value.ToString());
                                 goto case "Break";
 
                             case "ID_Perfil":
 
 
-                                Texto_Alumno[Activar].text = (saw.Child(Consultar).Value.ToString());
+                                Texto_Alumno[Activar].text = (Hijo.Child(Consultar).Value.ToString());
                                 goto case "Break";
 
                             case "Rango":
                                 Boton_Alumno[Activar].interactable = true;
-                                switch (saw.Child(Consultar).Value.ToString())
+                                switch (Hijo.Child(Consultar).Value.ToString())
                                 {
                                     case "Estudiante":
 
@@ -661,7 +660,7 @@ public class Estudiantes : MonoBehaviour
 
             if (tipo == 2)
             {
-                foreach (DataSnapshot saw in Arreglo.Snapshot.Children)
+                foreach (DataSnapshot Hijo in Arreglo.Snapshot.Children)
                 {
 
                     if (Consultar != null)
@@ -670,12 +669,12 @@ public class Estudiantes : MonoBehaviour
                         switch (Consultar)
                         {
                             case "ID_Perfil":
-                                Nombre_Alumno.text = (saw.Child(Consultar).Value.ToString());
+                                Nombre_Alumno.text = (Hijo.Child(Consultar).Value.ToString());
                                 goto case "Break";
 
                             case "Rango":
-                                Rango_Alumno.text = (saw.Child(Consultar).Value.ToString());
-                                switch (saw.Child(Consultar).Value.ToString())
+                                Rango_Alumno.text = (Hijo.Child(Consultar).Value.ToString());
+                                switch (Hijo.Child(Consultar).Value.ToString())
                                 {
                                     case "Estudiante":
 
@@ -708,12 +707,12 @@ public class Estudiantes : MonoBehaviour
                                 goto case "Break";
 
                             case "Nivel_Carga":
-                                Carga_Alumno.text = (saw.Child(Consultar).Value.ToString()+"%");
+                                Carga_Alumno.text = (Hijo.Child(Consultar).Value.ToString()+"%");
                                 goto case "Break";
 
                             case "Genera":
 
-                                string Estado = (saw.Child(Consultar).Value.ToString());
+                                string Estado = (Hijo.Child(Consultar).Value.ToString());
                                 if (Estado == "True" || Estado == "true")
                                 {
                                     Estado_Alumno.text = "Activo";
@@ -728,7 +727,7 @@ public class Estudiantes : MonoBehaviour
                                 goto case "Break";
 
                             case "ID_Avatar":
-                                switch (int.Parse(saw.Child(Consultar).Value.ToString()))
+                                switch (int.Parse(Hijo.Child(Consultar).Value.ToString()))
                                 {
 
                                     case 1:
@@ -760,7 +759,7 @@ public class Estudiantes : MonoBehaviour
 
 
                             case "Ultima_Conexion":
-                                Conexion = DateTime.Parse(saw.Child(Consultar).Value.ToString());
+                                Conexion = DateTime.Parse(Hijo.Child(Consultar).Value.ToString());
                                 
                                 Conexion_Alumno.text = (Conexion.ToString("dd/MM/yyyy"));
                                 goto case "Break";
