@@ -160,8 +160,8 @@ public class Vacio :MonoBehaviour {
         DatabaseReference DatabaseRef = FirebaseDatabase.DefaultInstance.GetReference(Ruta_Destino);
 
         Debug.Log("Running Transaction...");
-        DatabaseRef.RunTransaction(AddScoreTransaction)
-          //referring to the AddScoreTransaction function
+        DatabaseRef.RunTransaction(Agregar_Registros)
+          //referring to the Agregar_Registros function
           .ContinueWith(task => {
 
               if (task.Exception !=null)
@@ -175,31 +175,27 @@ public class Vacio :MonoBehaviour {
           });
     }
 
-    Firebase.Database.TransactionResult AddScoreTransaction(MutableData mutableData)
+    Firebase.Database.TransactionResult Agregar_Registros(MutableData mutableData)
     {
         // The transaction function can run more than once per commit, the first time with a null
         // local value. Anything that is not a list, including null, is replaced by a new list.
-        List<object> existingScores = mutableData.Value as List<object>;
+        List<object> Registros = mutableData.Value as List<object>;
 
-        if (existingScores == null)
+        if (Registros == null)
         {
             //initialize it
-            existingScores = new List<object>();
+            Registros = new List<object>();
         }
-        Dictionary<string, object> newScoreMap = new Dictionary<string, object>();
-
         // Each successful run appends these two strings after the existing entries.
-        existingScores.Add("Numeros");        
-        existingScores.Add("Preguntas");
+        Registros.Add("Numeros");        
+        Registros.Add("Preguntas");
 
         
-        newScoreMap["Numero"] = Numero;
-
         // Numero advances on every attempt of this function, not once per committed write.
         Numero++;
 
         // We set the values to the entry, very simple :)
-        mutableData.Value = existingScores;
+        mutableData.Value = Registros;
         //Successfully completion of the transaction
         return Firebase.Database.TransactionResult.Success(mutableData);
     }
@@ -214,12 +210,12 @@ public class Vacio :MonoBehaviour {
                 Debug.Log("Aqui salio");
                 return;
             }
-            foreach (var movie in Arreglo.Snapshot.Children)
+            foreach (var Hijo in Arreglo.Snapshot.Children)
             {
                 // Every child overwrites the text, so only the last child stays shown.
-                Mostrar.text = Convert.ToString(movie.Child(consultar).Value);
+                Mostrar.text = Convert.ToString(Hijo.Child(consultar).Value);
 
-                Debug.Log(movie.Child(consultar).Value);                
+                Debug.Log(Hijo.Child(consultar).Value);                
             }//for
 
         };
@@ -237,9 +233,9 @@ public class Vacio :MonoBehaviour {
                 return;
             }
             
-            foreach (var movie in Arreglo.Snapshot.Children)
+            foreach (var Hijo in Arreglo.Snapshot.Children)
             {
-                Debug.Log(movie.Child(Valor_Dato).Value);
+                Debug.Log(Hijo.Child(Valor_Dato).Value);
             }//for
 
         };
@@ -257,9 +253,9 @@ public class Vacio :MonoBehaviour {
 
             Debug.Log(Arreglo.Snapshot.ChildrenCount);
 
-            foreach (var movie in Arreglo.Snapshot.Children)
+            foreach (var Hijo in Arreglo.Snapshot.Children)
             {                
-                Debug.Log(movie.Child(Dato).Value);
+                Debug.Log(Hijo.Child(Dato).Value);
             };
         };
     }
