@@ -87,7 +87,7 @@ public class Enviar_Mensaje : MonoBehaviour
 
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference(Ruta_Destino);                   
         Debug.Log("Running Transaction...");
-        reference.RunTransaction(AddScoreTransaction)
+        reference.RunTransaction(Agregar_Mensaje)
           .ContinueWith(task => {
               if (task.Exception != null)
               {
@@ -104,33 +104,33 @@ public class Enviar_Mensaje : MonoBehaviour
 
     }
 
-    TransactionResult AddScoreTransaction(MutableData mutableData)
+    TransactionResult Agregar_Mensaje(MutableData mutableData)
     {
 
         // The messages are stored as a list; if the node is empty or not a list, a new list is
         // started, and in the second case the old value is replaced.
-        List<object> leaders = mutableData.Value as List<object>;
+        List<object> Mensajes = mutableData.Value as List<object>;
 
-        if (leaders == null)
+        if (Mensajes == null)
         {
-            leaders = new List<object>();
+            Mensajes = new List<object>();
         }
 
        
             // The transaction function may run more than once while the server retries, so each
             // run rebuilds the entry from the current list and appends it once.
-            Dictionary<string, object> newScoreMap = new Dictionary<string, object>();
-        newScoreMap["Mensaje"] = Mensaje_Enviar.text;
-        newScoreMap["Usuario"] = ID_Perfil;
-        newScoreMap["ID"] = ID_Firebase;
+            Dictionary<string, object> Nuevo_Mensaje = new Dictionary<string, object>();
+        Nuevo_Mensaje["Mensaje"] = Mensaje_Enviar.text;
+        Nuevo_Mensaje["Usuario"] = ID_Perfil;
+        Nuevo_Mensaje["ID"] = ID_Firebase;
         // Only the day is kept, formatted as day/month/year, e.g. 05/03/2024, so messages of the
         // same day carry no order of their own.
-        newScoreMap["Fecha"] = System.DateTime.Now.Date.ToString("dd/MM/yyyy");
-        newScoreMap["Leido"] = false;
-        leaders.Add(newScoreMap);
+        Nuevo_Mensaje["Fecha"] = System.DateTime.Now.Date.ToString("dd/MM/yyyy");
+        Nuevo_Mensaje["Leido"] = false;
+        Mensajes.Add(Nuevo_Mensaje);
 
         // You must set the Value to indicate data at that location has changed.
-        mutableData.Value = leaders;
+        mutableData.Value = Mensajes;
         return TransactionResult.Success(mutableData);
     }
 
