@@ -288,7 +288,7 @@ public class Inscripcion : MonoBehaviour
         DatabaseReference reference = FirebaseDatabase.DefaultInstance.GetReference(Ruta_Destino);
 
         Debug.Log("Running Transaction...");
-        reference.RunTransaction(AddScoreTransaction)
+        reference.RunTransaction(Agregar_Registro)
           .ContinueWith(task => {
               if (task.Exception != null)
               {
@@ -320,51 +320,51 @@ public class Inscripcion : MonoBehaviour
           }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
-    TransactionResult AddScoreTransaction(MutableData mutableData)
+    TransactionResult Agregar_Registro(MutableData mutableData)
     {
-        List<object> leaders = mutableData.Value as List<object>;
+        List<object> Registros = mutableData.Value as List<object>;
 
-        if (leaders == null)
+        if (Registros == null)
         {
-            leaders = new List<object>();
+            Registros = new List<object>();
         }
         
 
         if (Proceso_Escritura == 1)
         {
-            Dictionary<string, object> department = new Dictionary<string, object>();
-            department["Activo"] = false;
-            department["Genera"] = false;
-            department["Creditos"] = 0;
-            department["Nivel_Carga"] = 0;
-            department["Nivel_Estudio"] = 0;
-            department["ID_Avatar"] = ID_Avatar;
-            department["Financiera"] = 0;
-            department["Inteligencia"] = 0;
-            department["Urbanidad"] = 0;
-            department["Nutricion"] = 0;
-            department["ID_Perfil"] = IN_Usuario.text;
-            department["ID_Referido"] = IN_Referido.text;
-            department["Rango"] = "Estudiante";
-            department["ID_Firebase"] = ID_FireBase;
-            department["Pregunta_1"] = Preguntas_1.captionText.text;
-            department["Pregunta_2"] = Preguntas_2.captionText.text;
-            department["Resp_Pregunta_1"] = Resp_Pregunta_1.text;
-            department["Resp_Pregunta_2"] = Resp_Pregunta_2.text;
-            department["Ultima_Conexion"] = System.DateTime.Now.Date.ToString();
-            department["ID_Padre"] = ID_Referido;
-            department["ID_Abuelo"] = ID_Abuelo;
-            department["Pago"] = "- - - -";
-            department["Fundador"] = false;
-            department["Creditos_Totales"] = 0;
-            department["Genera_Ya"] = false;
-            department["Bono_Profesor"] = 0;
-            department["Bono_Decano"] = 0;
-            department["Bono_Vicerrector"] = 0;
-            department["Bono_Rector"] = 0;
-            department["Hay_Mensaje"] = false;
-            leaders.Add(department);
-            mutableData.Value = leaders;
+            Dictionary<string, object> Perfil = new Dictionary<string, object>();
+            Perfil["Activo"] = false;
+            Perfil["Genera"] = false;
+            Perfil["Creditos"] = 0;
+            Perfil["Nivel_Carga"] = 0;
+            Perfil["Nivel_Estudio"] = 0;
+            Perfil["ID_Avatar"] = ID_Avatar;
+            Perfil["Financiera"] = 0;
+            Perfil["Inteligencia"] = 0;
+            Perfil["Urbanidad"] = 0;
+            Perfil["Nutricion"] = 0;
+            Perfil["ID_Perfil"] = IN_Usuario.text;
+            Perfil["ID_Referido"] = IN_Referido.text;
+            Perfil["Rango"] = "Estudiante";
+            Perfil["ID_Firebase"] = ID_FireBase;
+            Perfil["Pregunta_1"] = Preguntas_1.captionText.text;
+            Perfil["Pregunta_2"] = Preguntas_2.captionText.text;
+            Perfil["Resp_Pregunta_1"] = Resp_Pregunta_1.text;
+            Perfil["Resp_Pregunta_2"] = Resp_Pregunta_2.text;
+            Perfil["Ultima_Conexion"] = System.DateTime.Now.Date.ToString();
+            Perfil["ID_Padre"] = ID_Referido;
+            Perfil["ID_Abuelo"] = ID_Abuelo;
+            Perfil["Pago"] = "- - - -";
+            Perfil["Fundador"] = false;
+            Perfil["Creditos_Totales"] = 0;
+            Perfil["Genera_Ya"] = false;
+            Perfil["Bono_Profesor"] = 0;
+            Perfil["Bono_Decano"] = 0;
+            Perfil["Bono_Vicerrector"] = 0;
+            Perfil["Bono_Rector"] = 0;
+            Perfil["Hay_Mensaje"] = false;
+            Registros.Add(Perfil);
+            mutableData.Value = Registros;
         }
 
         if (Proceso_Escritura == 2)
@@ -372,21 +372,21 @@ public class Inscripcion : MonoBehaviour
             Dictionary<string, object> NuevoUsuario = new Dictionary<string, object>();
             NuevoUsuario[IN_Usuario.text] = ID_FireBase;
 
-            leaders.Add(NuevoUsuario);
-            mutableData.Value = leaders;
+            Registros.Add(NuevoUsuario);
+            mutableData.Value = Registros;
         }
         if (Proceso_Escritura == 3)
         {
-            Dictionary<string, object> department = new Dictionary<string, object>();
-            department["Directo"] = ID_FireBase;
-            leaders.Add(department);
-            mutableData.Value = leaders;
+            Dictionary<string, object> Directo = new Dictionary<string, object>();
+            Directo["Directo"] = ID_FireBase;
+            Registros.Add(Directo);
+            mutableData.Value = Registros;
         }
         if (Proceso_Escritura == 4)
         {
-            Dictionary<string, object> department = new Dictionary<string, object>();
-            leaders.Add(department);
-            mutableData.Value = leaders;
+            Dictionary<string, object> Registro = new Dictionary<string, object>();
+            Registros.Add(Registro);
+            mutableData.Value = Registros;
         }
 
         return TransactionResult.Success(mutableData);
