@@ -1184,11 +1184,11 @@ public class Pre_Nutricion : MonoBehaviour
         FirebaseDatabase.DefaultInstance.GetReference(PlayerPrefs.GetString("ID_Firebase")).ValueChanged += Oyente_Nivel = (sender, e) =>
         {
             // Every child is parsed in turn, and the last child's Nutricion value wins.
-            foreach (var C_school in e.Snapshot.Children)
+            foreach (var Hijo in e.Snapshot.Children)
             {
                 // int.Parse throws if the value is not an integer string. The ToString call throws
                 // if the Nutricion node has no value.
-                Nivel_Estudio = int.Parse(C_school.Child("Nutricion").Value.ToString());
+                Nivel_Estudio = int.Parse(Hijo.Child("Nutricion").Value.ToString());
                 Num_semana = Nivel_Estudio * 2 + 1;
             }
         };
