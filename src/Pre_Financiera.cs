@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -44,7 +43,6 @@ public class Pre_Financiera : MonoBehaviour
 
     //Se asigna un valor boole a cada una de las respuestas del usuario.
     public bool[] Resp_Jujador = new bool[6];
-    static Dictionary<string, int> ai;
 
     //Los vectores preguntas_I[] permiten hacer lectura de los valores establecidos en el inspector.
     // 1
